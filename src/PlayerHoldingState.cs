@@ -94,6 +94,7 @@ public class PlayerHoldingState : PlayerMovementState
         // Cancel is listened to only while holding and is removed on exit, so it cannot fire a
         // transition from another state.
         _stateMachine.PlayerController.InputHandler.PlayerActions.Cancel.performed += OnGrabCancel;
+        _stateMachine.PlayerController.InputHandler.PlayerActions.Grab.canceled += OnGrabRelease;
     }
 
     protected override void RemoveInputActionsCallBacks()
@@ -101,10 +102,16 @@ public class PlayerHoldingState : PlayerMovementState
         base.RemoveInputActionsCallBacks();
 
         _stateMachine.PlayerController.InputHandler.PlayerActions.Cancel.performed -= OnGrabCancel;
+        _stateMachine.PlayerController.InputHandler.PlayerActions.Grab.canceled -= OnGrabRelease;
     }
 
     protected void OnGrabCancel(InputAction.CallbackContext context)
     {
         _stateMachine.ChangeState(_stateMachine.IdleState);
+    }
+
+    protected void OnGrabRelease(InputAction.CallbackContext context)
+    {
+        _stateMachine.ChangeState(_stateMachine.FlyingState);
     }
 }

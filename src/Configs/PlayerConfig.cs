@@ -28,5 +28,6 @@ namespace Configs
         
         [field: Header("Camera")]
         [field: SerializeField] public float CameraZoomOutSmooth { get; private set; } = 2f;
+        [field: SerializeField] public float CameraZoomOutSize { get; private set; } = 10f;
     }
 }
