@@ -53,9 +53,9 @@ public class PlayerHoldingState : PlayerMovementState
     /// </summary>
     void PositionPlayerForSling()
     {
-        Transform playerPosition = _stateMachine.PlayerController.Rigidbody.transform;
+        Transform playerTransform = _stateMachine.PlayerController.Rigidbody.transform;
 
-        Vector2 playerPositionOnScreen = new Vector2(playerPosition.position.x, playerPosition.position.y);
+        Vector2 playerPositionOnScreen = new Vector2(playerTransform.position.x, playerTransform.position.y);
         // Cursor movement is divided by MovementIncrementDistance to turn it into a world offset;
         // a zero value would give an infinite offset.
         Vector2 mousePositionOnScreen = playerPositionOnScreen + _stateMachine.ReusableData.CursorMovement / _stateMachine.PlayerController.PlayerConfig.MovementIncrementDistance;
@@ -71,11 +71,11 @@ public class PlayerHoldingState : PlayerMovementState
 
             // Lerp by deltaTime times MouseSpeed eases toward the point; if that product reaches 1
             // the player jumps straight to it.
-            playerPosition.GetComponent<Rigidbody2D>().MovePosition(Vector3.Lerp(playerPosition.position, mousePositionOnScreen, Time.deltaTime * _stateMachine.PlayerController.PlayerConfig.MouseSpeed));
+            playerTransform.GetComponent<Rigidbody2D>().MovePosition(Vector3.Lerp(playerTransform.position, mousePositionOnScreen, Time.deltaTime * _stateMachine.PlayerController.PlayerConfig.MouseSpeed));
         }
         else
         {
-            playerPosition.GetComponent<Rigidbody2D>().MovePosition(Vector3.Lerp(playerPosition.position, mousePositionOnScreen, Time.deltaTime * _stateMachine.PlayerController.PlayerConfig.MouseSpeed));
+            playerTransform.GetComponent<Rigidbody2D>().MovePosition(Vector3.Lerp(playerTransform.position, mousePositionOnScreen, Time.deltaTime * _stateMachine.PlayerController.PlayerConfig.MouseSpeed));
         }
 
         // Distance is clamped to the spring range, so releasing closer than the minimum still
