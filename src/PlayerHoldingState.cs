@@ -62,12 +62,12 @@ public class PlayerHoldingState : PlayerMovementState
 
         float currentDistance = Vector2.Distance(mousePositionOnScreen, _stateMachine.PlayerController.TargetTransform.position);
 
-        Vector2 distanceDifference = (mousePositionOnScreen - (Vector2)_stateMachine.PlayerController.TargetTransform.position).normalized;
+        Vector2 direction = (mousePositionOnScreen - (Vector2)_stateMachine.PlayerController.TargetTransform.position).normalized;
 
         if (currentDistance > _stateMachine.PlayerController.PlayerConfig.SpringMaxDistance)
         {
             // Clamp the position within sling max distance
-            mousePositionOnScreen = (Vector2)_stateMachine.PlayerController.TargetTransform.position + distanceDifference * _stateMachine.PlayerController.PlayerConfig.SpringMaxDistance;
+            mousePositionOnScreen = (Vector2)_stateMachine.PlayerController.TargetTransform.position + direction * _stateMachine.PlayerController.PlayerConfig.SpringMaxDistance;
 
             // Lerp by deltaTime times MouseSpeed eases toward the point; if that product reaches 1
             // the player jumps straight to it.
